@@ -24,8 +24,8 @@ namespace Com.DrawUI.Example
 
         public object GetDescribeVaule(string devicecode, string filedcode, ref bool isShow)
         {
-            int value = GetPlcData(0, devicecode + "." + filedcode)[0];
-            isShow = value != 0;
+            object value = GetDescribeVaule(devicecode, filedcode);
+            isShow = (int)value != 0;
             return value;
         }
 
