@@ -17,9 +17,10 @@ namespace Com.Common
         {
             lock (locker)
             {
+                DateTime now = DateTime.Now;
                 string folder = CommonHelper.GetFullPath("log");
                 Directory.CreateDirectory(folder);
-                File.AppendAllText(Path.Combine(folder, DateTime.Now.ToString("yyyyMMdd") + ".log"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " ERROR " + msg + Environment.NewLine);
+                File.AppendAllText(Path.Combine(folder, now.ToString("yyyyMMdd") + ".log"), now.ToString("yyyy-MM-dd HH:mm:ss") + " ERROR " + msg + Environment.NewLine);
             }
         }
     }
