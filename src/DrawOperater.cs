@@ -135,7 +135,11 @@ namespace Com.DrawUI
                             // A fresh font is scaled by the larger of the two axis ratios; e.g. a
                             // 1000-wide image drawn at 500 wide and 800 tall at 800 gives ratios 2
                             // and 1, so 12pt becomes 12.
-                            var font = this.drawTool.GetDrawFont(new Font(graphics.Font.Name, graphics.Font.Size, graphics.Font.Style), workWidth,workHeight);
+                            Font font;
+                            using (var basefont = new Font(graphics.Font.Name, graphics.Font.Size, graphics.Font.Style))
+                            {
+                                font = this.drawTool.GetDrawFont(basefont, workWidth,workHeight);
+                            }
                             float percentage = 0;
                             Pen pen;
                             SizeF sizef;
@@ -233,15 +237,16 @@ namespace Com.DrawUI
                                 default:
                                     break;
                             }
+                            font.Dispose();
                         }
                     }
                 }         
               //绘制点击标签信息
                 this.DrawInfo(g, workWidth, workHeight);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogHelper.Error("绘制界面异常，" + ex.Message);
             }
         }
 
@@ -256,19 +261,22 @@ namespace Com.DrawUI
             try
             {
                 //标题字体应该与标签字体保持一致 
-                var fonttitle = this.drawTool.GetDrawFont(new Font("宋体",ClickShowLabelFontSize),workWidth,workHeight);
-                var bgbrush = new SolidBrush(Color.White);
-                if (!string.IsNullOrEmpty(show_msg))
-                {                                        
-                    // The label is placed at the last left-click point, clamped to the right edge.
-                    RectangleF rect1 = drawTool.GetLabelLocation(g, LeftPoint, fonttitle, show_msg ,workWidth,workHeight);
-                    using (var borderpen = new Pen(Brushes.YellowGreen, 2))
-                    {
-                        using (var brush = new SolidBrush(Color.Black))
+                using (var basefont = new Font("宋体",ClickShowLabelFontSize))
+                using (var fonttitle = this.drawTool.GetDrawFont(basefont,workWidth,workHeight))
+                using (var bgbrush = new SolidBrush(Color.White))
+                {
+                    if (!string.IsNullOrEmpty(show_msg))
+                    {                                        
+                        // The label is placed at the last left-click point, clamped to the right edge.
+                        RectangleF rect1 = drawTool.GetLabelLocation(g, LeftPoint, fonttitle, show_msg ,workWidth,workHeight);
+                        using (var borderpen = new Pen(Brushes.YellowGreen, 2))
                         {
-                            g.DrawRectangle(borderpen, rect1.X, rect1.Y, rect1.Width, rect1.Height);
-                            g.FillRectangle(bgbrush, rect1.X, rect1.Y, rect1.Width, rect1.Height);
-                            g.DrawString(show_msg, fonttitle, brush, rect1.X, rect1.Y);
+                            using (var brush = new SolidBrush(Color.Black))
+                            {
+                                g.DrawRectangle(borderpen, rect1.X, rect1.Y, rect1.Width, rect1.Height);
+                                g.FillRectangle(bgbrush, rect1.X, rect1.Y, rect1.Width, rect1.Height);
+                                g.DrawString(show_msg, fonttitle, brush, rect1.X, rect1.Y);
+                            }
                         }
                     }
                 }
