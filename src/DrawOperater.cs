@@ -135,11 +135,9 @@ namespace Com.DrawUI
                             // A fresh font is scaled by the larger of the two axis ratios; e.g. a
                             // 1000-wide image drawn at 500 wide and 800 tall at 800 gives ratios 2
                             // and 1, so 12pt becomes 12.
-                            Font font;
-                            using (var basefont = new Font(graphics.Font.Name, graphics.Font.Size, graphics.Font.Style))
-                            {
-                                font = this.drawTool.GetDrawFont(basefont, workWidth,workHeight);
-                            }
+                            var basefont = new Font(graphics.Font.Name, graphics.Font.Size, graphics.Font.Style);
+                            var font = this.drawTool.GetDrawFont(basefont, workWidth,workHeight);
+                            basefont.Dispose();
                             float percentage = 0;
                             Pen pen;
                             SizeF sizef;
@@ -261,25 +259,26 @@ namespace Com.DrawUI
             try
             {
                 //标题字体应该与标签字体保持一致 
-                using (var basefont = new Font("宋体",ClickShowLabelFontSize))
-                using (var fonttitle = this.drawTool.GetDrawFont(basefont,workWidth,workHeight))
-                using (var bgbrush = new SolidBrush(Color.White))
-                {
-                    if (!string.IsNullOrEmpty(show_msg))
-                    {                                        
-                        // The label is placed at the last left-click point, clamped to the right edge.
-                        RectangleF rect1 = drawTool.GetLabelLocation(g, LeftPoint, fonttitle, show_msg ,workWidth,workHeight);
-                        using (var borderpen = new Pen(Brushes.YellowGreen, 2))
+                var basefont = new Font("宋体",ClickShowLabelFontSize);
+                var fonttitle = this.drawTool.GetDrawFont(basefont,workWidth,workHeight);
+                basefont.Dispose();
+                var bgbrush = new SolidBrush(Color.White);
+                if (!string.IsNullOrEmpty(show_msg))
+                {                                        
+                    // The label is placed at the last left-click point, clamped to the right edge.
+                    RectangleF rect1 = drawTool.GetLabelLocation(g, LeftPoint, fonttitle, show_msg ,workWidth,workHeight);
+                    using (var borderpen = new Pen(Brushes.YellowGreen, 2))
+                    {
+                        using (var brush = new SolidBrush(Color.Black))
                         {
-                            using (var brush = new SolidBrush(Color.Black))
-                            {
-                                g.DrawRectangle(borderpen, rect1.X, rect1.Y, rect1.Width, rect1.Height);
-                                g.FillRectangle(bgbrush, rect1.X, rect1.Y, rect1.Width, rect1.Height);
-                                g.DrawString(show_msg, fonttitle, brush, rect1.X, rect1.Y);
-                            }
+                            g.DrawRectangle(borderpen, rect1.X, rect1.Y, rect1.Width, rect1.Height);
+                            g.FillRectangle(bgbrush, rect1.X, rect1.Y, rect1.Width, rect1.Height);
+                            g.DrawString(show_msg, fonttitle, brush, rect1.X, rect1.Y);
                         }
                     }
                 }
+                fonttitle.Dispose();
+                bgbrush.Dispose();
             }
             catch (Exception ex)
             {
