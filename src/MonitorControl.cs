@@ -37,8 +37,8 @@ namespace Com.DrawUI
         }
         protected override void OnRefresh(Graphics g)
         {
-            // drawOperater stays null if StartDraw fails, so this and the mouse handlers would
-            // throw after a logged load error.
+            // drawOperater is set before anything in StartDraw can fail, and each of its methods
+            // logs its own errors, so after a logged load error this and the mouse handlers only log.
             this.drawOperater.DoDraw(g, this.WorkWidth, this.WorkHeight);
         }
 
