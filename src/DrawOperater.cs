@@ -432,18 +432,18 @@ namespace Com.DrawUI
             }
           
             text = "状态：";
-            List<DrawDescribe> styleltns = null;
+            List<DrawDescribe> statusDescribes = null;
             // Dynamic statuses win; static names are listed only when no dynamic describe is
             // shown.
             if (draw.Describes.Where(x => x.IsShow && x.ValueWay == GetValueWay.Dynamic).Any())
             {
-                styleltns = draw.Describes.Where(x => x.IsShow && x.ValueWay == GetValueWay.Dynamic).ToList();
+                statusDescribes = draw.Describes.Where(x => x.IsShow && x.ValueWay == GetValueWay.Dynamic).ToList();
             }
             else
             {
-                styleltns = draw.Describes.Where(x => x.IsShow && x.ValueWay == GetValueWay.Static).ToList();
+                statusDescribes = draw.Describes.Where(x => x.IsShow && x.ValueWay == GetValueWay.Static).ToList();
             }                        
-            foreach (var des in styleltns.Where(x => !string.IsNullOrEmpty(x.Name)))
+            foreach (var des in statusDescribes.Where(x => !string.IsNullOrEmpty(x.Name)))
             {
                 text = text + des.Name + "|";
             }           
