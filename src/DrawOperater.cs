@@ -58,7 +58,7 @@ namespace Com.DrawUI
                 // Devices are kept in descending DeviceCode order, so DoDraw paints higher codes
                 // first and lower codes last, on top; GetRectDraw re-sorts ascending for hit
                 // testing.
-                this.ghInfos = XmlHelper.GetXmlBusInfos<GraphicsInfo>(configDrawBusPath).ToList().OrderByDescending(x => x.DeviceCode).ToList();
+                this.ghInfos = XmlHelper.GetXmlBusInfos<GraphicsInfo>(configDrawBusPath).OrderByDescending(x => x.DeviceCode).ToList();
 
                 foreach (GraphicsInfo g in ghInfos)
                 {                    
