@@ -15,7 +15,7 @@ namespace Com.DrawUI
         [XmlFiledAttribute]
         public string ItemName { get; set; }
         /// <summary>
-        /// Property name spelled as it stands; the XML field may depend on it.
+        /// Written when the value at Index is 0; otherwise ResetValue is written.
         /// </summary>
         [XmlFiledAttribute]
         public int Vaule { get; set; }
