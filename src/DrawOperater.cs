@@ -417,15 +417,15 @@ namespace Com.DrawUI
             //动态获取的值
             if (draw.Graphics.ClickLabelInfos != null && draw.ClickLabelInfos.Count > 0)
             {
-                foreach (ClickLabelInfo clickti in draw.ClickLabelInfos)
+                foreach (ClickLabelInfo clickLabelInfo in draw.ClickLabelInfos)
                 {
-                    if (clickti.Type == LabelType.Filed)
+                    if (clickLabelInfo.Type == LabelType.Filed)
                     {
-                        text = string.Format("{0}\r\n", string.Format(clickti.Templte, this.deservice.GetDescribeVaule(draw.Graphics.DeviceCode, clickti.DescribeCode)));
+                        text = string.Format("{0}\r\n", string.Format(clickLabelInfo.Templte, this.deservice.GetDescribeVaule(draw.Graphics.DeviceCode, clickLabelInfo.DescribeCode)));
                     }
-                    else if (clickti.Type == LabelType.TaskInfo)
+                    else if (clickLabelInfo.Type == LabelType.TaskInfo)
                     {
-                        text = string.Format("{0}\r\n", string.Format(clickti.Templte, this.deservice.GetOrderInfo(draw.Graphics.DeviceCode, clickti.DescribeCode)));
+                        text = string.Format("{0}\r\n", string.Format(clickLabelInfo.Templte, this.deservice.GetOrderInfo(draw.Graphics.DeviceCode, clickLabelInfo.DescribeCode)));
                     }
                     sb.Append(text);
                 }
